@@ -38,11 +38,13 @@ public class LoadingScreen : MonoBehaviour
         loadingPanel.SetActive(true);
         // Subscribed on each enable.
         AdsManager.AddOnLoadListener(OnAdsLoad);
+        SheetReader.AddOnLoadListener(OnLoad);
 	}
 
-	void OnDesable()
+	void OnDisable()
 	{
         AdsManager.RemoveOnLoadListener(OnAdsLoad);
+        SheetReader.RemoveOnLoadListener(OnLoad);
     }
 
     void OnAdsLoad(bool ok)

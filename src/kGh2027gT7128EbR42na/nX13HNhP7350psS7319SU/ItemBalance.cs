@@ -233,6 +233,14 @@ namespace kGh2027gT7128EbR42na.nX13HNhP7350psS7319SU
 		}
 
 		public CharacterSkill GetCharacterSkill(string characterName, string skillName) {
+			foreach (CharacterBalance character in characters) {
+				if (character.name != characterName) continue;
+
+				foreach (CharacterSkill skill in character.skills) {
+					if (skill.skillName == skillName) return skill;
+				}
+			}
+
 			return null;
 		}
 
