@@ -116,7 +116,10 @@ public class MenuScene
 	/// What the object of that name shows: its text, its sprite, or whether it is shown.
 	/// </summary>
 	public string Shows(string name) {
-		GameObject gameObject = screen.Find(item => item.shown.name == name).shown;
+		return Describe(screen.Find(item => item.shown.name == name).shown);
+	}
+
+	private static string Describe(GameObject gameObject) {
 		if (!gameObject.activeSelf) return "hidden";
 		if (gameObject.GetComponent<Text>() != null) return gameObject.GetComponent<Text>().text;
 		if (gameObject.GetComponent<Image>() != null) return gameObject.GetComponent<Image>().sprite.name;
@@ -142,7 +145,7 @@ public class MenuScene
 	public void Print() {
 		foreach ((GameObject shown, GameObject row) in screen) {
 			if (row == null || row.activeSelf) {
-				Console.WriteLine(shown.name + ": " + Shows(shown.name).TrimEnd('\n'));
+				Console.WriteLine(shown.name + ": " + Describe(shown).TrimEnd('\n'));
 			}
 		}
 		Console.WriteLine("Camera x: " + camera.localPosition.x);
