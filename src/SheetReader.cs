@@ -53,13 +53,13 @@ public static class SheetReader
 		if (cells == null || cells.Length < 2) {
 			return null;
 		}
+		FieldInfo[] fields = Array.ConvertAll(cells[0], column => typeof(T).GetField(column));
 		T[] rows = new T[cells.Length - 1];
 		for (int row = 1; row < cells.Length; row++) {
 			object item = new T();
-			for (int column = 0; column < cells[0].Length; column++) {
-				FieldInfo field = typeof(T).GetField(cells[0][column]);
-				if (field != null) {
-					field.SetValue(item, Convert.ChangeType(cells[row][column], field.FieldType, CultureInfo.InvariantCulture));
+			for (int column = 0; column < fields.Length; column++) {
+				if (fields[column] != null) {
+					fields[column].SetValue(item, Convert.ChangeType(cells[row][column], fields[column].FieldType, CultureInfo.InvariantCulture));
 				}
 			}
 			rows[row - 1] = (T)item;
@@ -79,8 +79,9 @@ public static class SheetReader
 		}
 		List<string[]> cells = new List<string[]>();
 		foreach (string line in File.ReadAllLines(file)) {
-			if (line.Trim().Length > 0) {
-				cells.Add(line.Trim().Split(','));
+			string trimmed = line.Trim();
+			if (trimmed.Length > 0) {
+				cells.Add(trimmed.Split(','));
 			}
 		}
 		return cells.ToArray();
