@@ -33,13 +33,13 @@ public class TouchController : MonoBehaviour
         {
             chInfo = MainManager.Instance.glInfo.characters[MainManager.Instance.storyFigher];
 			haveSpell = MainManager.Instance.persons[MainManager.Instance.storyFigher].GetComponent<FighterManager>().boughtSpell;
-			buttonSpell.gameObject.SetActive(true);
+			buttonSpell.gameObject.SetActive(haveSpell);
         }
         else
         {
             chInfo = MainManager.Instance.glInfo.characters[MainManager.Instance.idModel];
 			haveSpell = MainManager.Instance.persons[MainManager.Instance.idModel].GetComponent<FighterManager>().boughtSpell;
-			buttonSpell.gameObject.SetActive(true);
+			buttonSpell.gameObject.SetActive(haveSpell);
         }
     }
     void Update()

@@ -73,7 +73,7 @@ public class BattleHudTests : SceneTest
 		Assert.True(touch.haveSpell && touch.buttonSpell.gameObject.activeSelf);
 		main.storyMode = false;
 		touch.LoadSpell();
-		Assert.False(touch.haveSpell);
+		Assert.False(touch.haveSpell || touch.buttonSpell.gameObject.activeSelf);
 	}
 
 	[Fact]
