@@ -34,7 +34,7 @@ public class MainManager : MonoBehaviour
 		SheetReader.Load(balanceBookId);
 		// Items and skills go first: each character is built from the skills.
 		GameBalance.Instance.InitItemsBalance(SheetReader.ReadSheet<ItemBalanceSerialized>(balanceBookId, "items"));
-		GameBalance.Instance.InitSkillsBalnce(SheetReader.ReadTable<int>(balanceBookId, "skills"));
-		GameBalance.Instance.InitCharactersBalnce(SheetReader.ReadTable<int>(balanceBookId, "characters"));
+		GameBalance.Instance.InitSkillsBalance(SheetReader.ReadTable<int>(balanceBookId, "skills"));
+		GameBalance.Instance.InitCharactersBalance(SheetReader.ReadTable<int>(balanceBookId, "characters"));
 	}
 }

@@ -216,14 +216,14 @@ namespace kGh2027gT7128EbR42na.nX13HNhP7350psS7319SU
 			}
 		}
 
-		public void InitSkillsBalnce(SheetTable<int> balance) {
+		public void InitSkillsBalance(SheetTable<int> balance) {
 			skills = new List<SkillBalance>();
 			foreach (string skill in balance.rowNames) {
 				skills.Add(new SkillBalance(skill, balance.GetRow(skill)));
 			}
 		}
 
-		public void InitCharactersBalnce(SheetTable<int> balance) {
+		public void InitCharactersBalance(SheetTable<int> balance) {
 			characters = new List<CharacterBalance>();
 			foreach (string character in balance.rowNames) {
 				characters.Add(new CharacterBalance(character, balance.GetRow(character)));
