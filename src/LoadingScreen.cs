@@ -55,7 +55,7 @@ public class LoadingScreen : MonoBehaviour
         loadingPanel.SetActive(false);
     }
 
-    void OnLoad(string id, bool succsess)
+    void OnLoad(string id, bool success)
 	{
 		// Ignores loads of other books.
 		if (id != bookId)
@@ -65,7 +65,7 @@ public class LoadingScreen : MonoBehaviour
 
 		if (chars != null)
 		{
-			charText.text += succsess ? "Облако доступно\nЗагружены данные из <b>облака</b>\n" : "<color=red>Облако недоступно</color>\nЗагружены данные из <b>файла</b>\n";
+			charText.text += success ? "Облако доступно\nЗагружены данные из <b>облака</b>\n" : "<color=red>Облако недоступно</color>\nЗагружены данные из <b>файла</b>\n";
 			for(int i = 0; i < chars.Length; i++)
 			{
 				charText.text += i + " - " + chars[i].name + " (" + chars[i].age + ") <color=red>" + chars[i].health + "</color>\n";
@@ -73,7 +73,7 @@ public class LoadingScreen : MonoBehaviour
 		}
 		else
 		{
-			charText.text += succsess ? "Облако доступно\nДанных нет\n" : "<color=red>Облако недоступно</color>\nДанных в файле нет\n";
+			charText.text += success ? "Облако доступно\nДанных нет\n" : "<color=red>Облако недоступно</color>\nДанных в файле нет\n";
 		}
         balanceLoaded = true;
         // Hides here only if ads already reported; otherwise OnAdsLoad hides it.
