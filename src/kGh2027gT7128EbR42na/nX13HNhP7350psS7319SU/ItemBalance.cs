@@ -155,7 +155,7 @@ namespace kGh2027gT7128EbR42na.nX13HNhP7350psS7319SU
 		public CharacterBalance(string characterName, Dictionary<string, int> data) {
 			skills = new List<CharacterSkill>();
 			name = characterName;
-			onStart = data["onStart"] != 0 ? true : false;
+			onStart = data["onStart"] != 0;
 			cost = data["cost"];
 
 			varHasCharacter = "HAS " + name;
