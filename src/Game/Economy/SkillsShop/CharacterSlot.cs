@@ -49,7 +49,7 @@ namespace Game.Economy.SkillsShop
 				int money = VariableStorage.Instance.GetInt("%MONEY%");
 				if (money >= character.cost) {
 					VariableStorage.Instance.SaveVariable("%MONEY%", money - character.cost);
-					UnityEngine.PlayerPrefs.SetInt(character.varHasCharacter, 1);
+					PlayerPrefs.SetInt(character.varHasCharacter, 1);
                     isBought = true;
 					buttonBuyItem.SetActive(!isBought);
 					// Buying also selects the character. BUY fires after the flag and selection
