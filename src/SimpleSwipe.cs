@@ -14,11 +14,11 @@ public class SimpleSwipe : MonoBehaviour {
 	float mousePrevX = 0;
 	float mouseCurrY = 0;
 	float mousePrevY = 0;
-	bool b = false;
-	float dt=0;
+	bool isTracking = false;
+	float trackingTimeLeft=0;
 
-	public void SetIsOn(bool b){
-		isOn = b;
+	public void SetIsOn(bool on){
+		isOn = on;
 		if (!isOn) {
 			mouseCurrX = 0;
 			mousePrevX = 0;
@@ -37,11 +37,11 @@ public class SimpleSwipe : MonoBehaviour {
 
 			if (Input.GetMouseButtonDown(0))
 			{
-				// Tracking lasts for this many seconds of frame time after a press; once dt drops
-				// below zero, b is cleared and deltas stop updating.
-				dt = 1000;
+				// Tracking lasts for this many seconds of frame time after a press; once
+				// trackingTimeLeft drops below zero, isTracking is cleared and deltas stop updating.
+				trackingTimeLeft = 1000;
 				//Go Motion.
-				b= true;
+				isTracking= true;
 				dy = 0;
 				mouseCurrX = Input.mousePosition.x;
 				// Prev equals curr here, so the first frame's delta is zero rather than a jump
@@ -60,10 +60,10 @@ public class SimpleSwipe : MonoBehaviour {
 				dx = 0;
 			}
 
-			if (dt<0)
+			if (trackingTimeLeft<0)
 			{
-				dt = 0;
-				b = false;
+				trackingTimeLeft = 0;
+				isTracking = false;
 			}
 
 			else
@@ -71,13 +71,13 @@ public class SimpleSwipe : MonoBehaviour {
 
 				if (isUnscaledDeltaTime)
 				{
-					dt -= Time.unscaledDeltaTime;
+					trackingTimeLeft -= Time.unscaledDeltaTime;
 				}
 				else
 				{
-					dt -= Time.deltaTime;
+					trackingTimeLeft -= Time.deltaTime;
 				}
-				if (b)
+				if (isTracking)
 				{
 					mousePrevX = mouseCurrX;
 					mouseCurrX = Input.mousePosition.x;
